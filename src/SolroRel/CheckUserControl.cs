@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Controls;
+using System.Windows;
+using System.ComponentModel;
+
+namespace SolroRel;
+public class CheckUserControl:UserControl {
+  /// <summary>
+  /// Registered under the name IsOnChecked to match the wrapper property.
+  /// </summary>
+  public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsOnChecked", typeof(Boolean), typeof(CheckUserControl), new UIPropertyMetadata(null));
+  [Description("IsOnChecked"), Category("Common Properties")]
+  public Boolean? IsOnChecked {
+    get {
+      return (Boolean?)GetValue(IsCheckedProperty);
+    }
+    set {
+      SetValue(IsCheckedProperty, value);
+    }
+  }
+  static CheckUserControl() {
+    // The default style key is CheckButton, not CheckUserControl, so this control takes
+    // CheckButton's style.
+    FrameworkElement.DefaultStyleKeyProperty.OverrideMetadata(typeof(CheckUserControl), new FrameworkPropertyMetadata(typeof(CheckButton)));
+  }
+}
