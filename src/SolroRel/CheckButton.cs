@@ -8,10 +8,10 @@ namespace SolroRel;
 
 public class CheckButton:RadioButton {
   /// <summary>
-  /// Registered as non-nullable Boolean while exposed as Boolean?, and this IsChecked hides the one
+  /// Registered as Boolean? like its wrapper, and this IsChecked hides the one
   /// inherited from RadioButton.
   /// </summary>
-  public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(Boolean), typeof(CheckButton), new UIPropertyMetadata(null));
+  public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsChecked", typeof(Boolean?), typeof(CheckButton), new UIPropertyMetadata(null));
   [Category("Common Properties"), Description("is Click")]
   public Boolean? IsChecked {
     get {

@@ -8,7 +8,7 @@ public class CheckUserControl:UserControl {
   /// <summary>
   /// Registered under the name IsOnChecked to match the wrapper property.
   /// </summary>
-  public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsOnChecked", typeof(Boolean), typeof(CheckUserControl), new UIPropertyMetadata(null));
+  public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsOnChecked", typeof(Boolean?), typeof(CheckUserControl), new UIPropertyMetadata(null));
   [Description("IsOnChecked"), Category("Common Properties")]
   public Boolean? IsOnChecked {
     get {
