@@ -18,7 +18,7 @@ public class FunStatusClass:IFunStatus {
       lResult=1;
       return ;
     }
-    // An id that was never set shows its toast, as the service does until told otherwise.
+    // An id that was never set counts as shown, until SetFunToastShowReg says otherwise.
     Marshal.WriteInt32(lFxStatus,this.toastShown.TryGetValue(lIndex,out var shown)?shown:1);
     lResult=0;
   }
