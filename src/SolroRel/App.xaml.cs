@@ -73,6 +73,7 @@ public partial class App:Application {
     }
     var buffer=new Byte[100];
     LoadString(moduleHandle,101,buffer,100);
+    FreeLibrary(moduleHandle);
     // Zero bytes are dropped so the padded 100-byte buffer yields only the string text for the
     // file name.
     str=Encoding.ASCII.GetString((from u in buffer
