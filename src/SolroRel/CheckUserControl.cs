@@ -8,14 +8,14 @@ public class CheckUserControl:UserControl {
   /// <summary>
   /// Registered under the name IsOnChecked to match the wrapper property.
   /// </summary>
-  public static readonly DependencyProperty IsCheckedProperty = DependencyProperty.Register("IsOnChecked", typeof(Boolean?), typeof(CheckUserControl), new UIPropertyMetadata(null));
+  public static readonly DependencyProperty IsOnCheckedProperty = DependencyProperty.Register("IsOnChecked", typeof(Boolean?), typeof(CheckUserControl), new UIPropertyMetadata(null));
   [Description("IsOnChecked"), Category("Common Properties")]
   public Boolean? IsOnChecked {
     get {
-      return (Boolean?)GetValue(IsCheckedProperty);
+      return (Boolean?)GetValue(IsOnCheckedProperty);
     }
     set {
-      SetValue(IsCheckedProperty, value);
+      SetValue(IsOnCheckedProperty, value);
     }
   }
   static CheckUserControl() {
