@@ -55,9 +55,9 @@ public partial class App:Application {
     if(!createdNew) {
       var existProcess=GetExistProcess();
       if(existProcess!=null) {
-        // Message 1026 is sent to the running copy's main window before it is brought to the
+        // The running copy's main window is told to show itself before it is brought to the
         // front; this process then exits without showing any window.
-        SendMessage(existProcess.MainWindowHandle,1026,IntPtr.Zero,IntPtr.Zero);
+        SendMessage(existProcess.MainWindowHandle,SolroRel.MainWindow.WM_SHOW_RUNNING,IntPtr.Zero,IntPtr.Zero);
         SetForegroundWindow(existProcess.MainWindowHandle);
       }
       Environment.Exit(0);

@@ -8,7 +8,7 @@ namespace SolroRel;
 
 public partial class MainWindow:Window {
   // Sent by a second start (App.IsCanStart) to bring this window back before that copy exits.
-  private const Int32 WM_SHOW_RUNNING=1026;
+  internal const Int32 WM_SHOW_RUNNING=1026;
   private readonly IFunStatus funStatus=new FunStatusClass();
   public MainWindow() {
     this.InitializeComponent();
