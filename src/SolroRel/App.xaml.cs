@@ -78,8 +78,8 @@ public partial class App:Application {
     // file name.
     str=Encoding.ASCII.GetString((from u in buffer
     where u!=0
-    select u).ToArray<Byte>());
-    var path="Resource\\Lang\\"+(str.ToString())+".xaml";
+    select u).ToArray());
+    var path="Resource\\Lang\\"+str+".xaml";
     ResourceDictionary local=null;
     try {
       local=LoadComponent(new Uri(path,UriKind.Relative)) as ResourceDictionary;
@@ -98,7 +98,6 @@ public partial class App:Application {
       // The shared dictionary goes in first so the language dictionary added after it wins on
       // duplicate keys.
       resources.Add(LoadComponent(new Uri("Resource\\ResourceDictionary.xaml",UriKind.Relative)) as ResourceDictionary);
-      resources=base.Resources.MergedDictionaries;
       resources.Add(local);
     }
     catch {
