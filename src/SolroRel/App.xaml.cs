@@ -72,7 +72,7 @@ public partial class App:Application {
       return ;
     }
     var buffer=new Byte[100];
-    LoadString(moduleHandle,101,buffer,100);
+    LoadString(moduleHandle,101,buffer,buffer.Length);
     FreeLibrary(moduleHandle);
     // Zero bytes are dropped so the padded 100-byte buffer yields only the string text for the
     // file name.
